@@ -1,0 +1,1005 @@
+internal partial class Module1 {
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static int domainUnloadStarted;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static b.Progress.State nativeState;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static bool nativeInitialized;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static b.Progress.State processState;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static int domainInitialized;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static b.Progress.State appDomainState;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static b.Progress.State vtableState;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static uint __exit_list_size_app_domain;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static unsafe delegate*<void>* __onexitbegin_app_domain;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static unsafe delegate*<void>* __onexitend_app_domain;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static unsafe void* lockHandle;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static int lockCount;
+    [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+    [System.Runtime.InteropServices.DllImport("KERNEL32.dll", EntryPoint = "DecodePointer")]
+    [System.Security.SecurityCritical]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void* DecodePointer( void* Ptr );
+    [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+    [System.Runtime.InteropServices.DllImport("KERNEL32.dll", EntryPoint = "EncodePointer")]
+    [System.Security.SecurityCritical]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void* EncodePointer( void* Ptr );
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void* @new( uint p0 );
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern int __CxxQueryExceptionSize();
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe int __CxxDetectRethrow( void* p0 );
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void _CxxThrowException( void* p0, _s__ThrowInfo* p1 );
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern double _hypot( double p0, double p1 );
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe int server_start( BridgeT* p0 );
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void __CxxUnregisterExceptionObject( void* p0, int p1 );
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void delete( void* p0 );
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe int __CxxExceptionFilter( void* p0, void* p1, int p2, void* p3 );
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void FreeNative( void* p0 );
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void Dispose( BridgeT* p0 );
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe int __CxxRegisterExceptionObject( void* p0, void* p1 );
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void* AllocateNative( uint p0 );
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void* memmove( void* p0, void* p1, uint p2 );
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void __ExceptionPtrCopy( void* p0, void* p1 );
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void ThrowLengthError( sbyte* p0 );
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void ThrowOutOfRange( sbyte* p0 );
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe std.exception* CopyException( std.exception* p0, std.exception* p1 );
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.ThisCall, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void DestroyException( std.exception* p0 );
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern void ThrowBadAlloc();
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe sbyte* SyserrorMap( int p0 );
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe sbyte* WinerrorMap( int p0 );
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void* _getFiberPtrId();
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern void _amsg_exit( int p0 );
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern void __security_init_cookie();
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern void Sleep( uint p0 );
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern void _cexit();
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe int __FrameUnwindFilter( _EXCEPTION_POINTERS* p0 );
+    [System.Runtime.InteropServices.DllImport("", CallingConvention=System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint="", SetLastError=true)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern void terminate();
+    internal static double hypot(double __unnamed000, double __unnamed001) { return _hypot(__unnamed000, __unnamed001); }
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe std.exception_ptr* CopyExceptionPtr(std.exception_ptr* t, std.exception_ptr* _Rhs) {
+      __ExceptionPtrCopy(t, _Rhs);
+      return t;
+    }
+    internal static unsafe void* @new(uint __unnamed000, void* _Where) { return _Where; }
+    internal static unsafe void delete(void* A_0, void* A_1) { }
+    internal static unsafe uint StringLength(sbyte* _First) {
+      sbyte* ptr;
+      if ((int) (sbyte) *_First == 0)
+      {
+        ptr = _First;
+      }
+      else
+      {
+        sbyte* ptr1 = _First;
+        do {
+          ptr1 = ptr1 + 1;
+        } while ((int) *ptr1 != 0);
+        ptr = ptr1;
+      }
+      return (uint) (int) ((long) ptr - (long) _First);
+    }
+    internal static unsafe sbyte* MoveChars(sbyte* _First1, sbyte* _First2, uint _Count) {
+      return _Count == 0U ? _First1 : (sbyte*) memmove((void*) _First1, (void*) _First2, _Count);
+    }
+    internal static unsafe void AssignChar(sbyte* _Left, sbyte* _Right) { *_Left = *_Right; }
+    internal static unsafe void AdoptIterator(std._Iterator_base12* t, std._Container_base12* _Parent) {
+      if (_Parent == null)
+        return;
+      *(int*) t = *(int*) _Parent;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe std.ar* AssignAr(std.ar* t, std.ar* A_0) { return t; }
+    internal static unsafe void DestroyRuntimeError(std.runtime_error* t) { DestroyException((std.exception*) t); }
+    internal static unsafe bool CategoryEquals(std.error_category* t, std.error_category* _Right) {
+      return t == _Right;
+    }
+    internal static unsafe int ErrorCodeValue(std.error_code* t) { return *(int*) t; }
+    internal static unsafe std.error_category* ErrorCodeCategory(std.error_code* t) {
+      return *(std.error_category**) ((long) t + 4L);
+    }
+    internal static unsafe std.error_condition* ConstructErrorCondition(std.error_condition* t, int _Val, std.error_category* _Cat) {
+      *(int*) t = _Val;
+      *(std.error_category**) ((long) t + 4L) = _Cat;
+      return t;
+    }
+    internal static unsafe int ErrorConditionValue(std.error_condition* t) { return *(int*) t; }
+    internal static unsafe std.error_category* ErrorConditionCategory(std.error_condition* t) {
+      return *(std.error_category**) ((long) t + 4L);
+    }
+    internal static unsafe bool ErrorConditionEquals(std.error_condition* t, std.error_condition* _Right) {
+      if (*(int*) ((long) t + 4L) != *(int*) ((long) _Right + 4L))
+        return false;
+      return *(int*) t == *(int*) _Right;
+    }
+    internal static unsafe std.error_condition* DefaultErrorCondition(std.error_category* t, std.error_condition* _Result, int _Errval) {
+      *(int*) _Result = _Errval;
+      *(std.error_category**) ((long) _Result + 4L) = t;
+      return _Result;
+    }
+    internal static unsafe bool CategoryEquivalent(std.error_category* t, std.error_code* _Code, int _Errval) {
+      if (t != *(std.error_category**) ((long) _Code + 4L))
+        return false;
+      return *(int*) _Code == _Errval;
+    }
+    internal static unsafe void DestroySystemErrorBase(std._System_error* t) { DestroyException((std.exception*) t); }
+    internal static unsafe void DestroySystemError(std.system_error* t) { DestroyException((std.exception*) t); }
+    internal static unsafe void DestroyIosFailure(std.ios_base.failure* t) { DestroyException((std.exception*) t); }
+    internal static unsafe void tie_FileReceiverFn(void* pObj, sbyte* imgFilePath, sbyte* wkf, sbyte* path, sbyte* filename, int result) {
+      sbyte* ptr1;
+      string string_obj1;
+      if ((long) filename != 0L)
+      {
+        sbyte* ptr2 = filename;
+        if ((int) *filename != 0)
+        {
+          do {
+            ptr2 = (sbyte*) ((long) ptr2 + 1L);
+          } while ((int) *ptr2 != 0);
+        }
+        ptr1 = ptr2;
+        int length = (int) ptr1 - (int) filename;
+        string_obj1 = new string(filename, 0, length, (System.Text.Encoding) System.Text.Encoding.UTF8);
+      }
+      else
+        string_obj1 = new string('\0', 0);
+      sbyte* ptr3;
+      string string_obj2;
+      if ((long) path != 0L)
+      {
+        sbyte* ptr4 = path;
+        if ((int) *path != 0)
+        {
+          do {
+            ptr4 = (sbyte*) ((long) ptr4 + 1L);
+          } while ((int) *ptr4 != 0);
+        }
+        ptr3 = ptr4;
+        int length = (int) ptr3 - (int) path;
+        string_obj2 = new string(path, 0, length, (System.Text.Encoding) System.Text.Encoding.UTF8);
+      }
+      else
+        string_obj2 = new string('\0', 0);
+      sbyte* ptr5;
+      string string_obj3;
+      if ((long) wkf != 0L)
+      {
+        sbyte* ptr6 = wkf;
+        if ((int) *wkf != 0)
+        {
+          do {
+            ptr6 = (sbyte*) ((long) ptr6 + 1L);
+          } while ((int) *ptr6 != 0);
+        }
+        ptr5 = ptr6;
+        int length = (int) ptr5 - (int) wkf;
+        string_obj3 = new string(wkf, 0, length, (System.Text.Encoding) System.Text.Encoding.UTF8);
+      }
+      else
+        string_obj3 = new string('\0', 0);
+      sbyte* ptr7;
+      string string_obj4;
+      if ((long) imgFilePath != 0L)
+      {
+        sbyte* ptr8 = imgFilePath;
+        if ((int) *imgFilePath != 0)
+        {
+          do {
+            ptr8 = (sbyte*) ((long) ptr8 + 1L);
+          } while ((int) *ptr8 != 0);
+        }
+        ptr7 = ptr8;
+        int length = (int) ptr7 - (int) imgFilePath;
+        string_obj4 = new string(imgFilePath, 0, length, (System.Text.Encoding) System.Text.Encoding.UTF8);
+      }
+      else
+        string_obj4 = new string('\0', 0);
+      GetCallback((u*) pObj).ReceieveFile(string_obj4, string_obj3, string_obj2, string_obj1, result);
+    }
+    internal static unsafe void tie_ShowWindowFn(void* pObj, sbyte* processIds) {
+      GetCallback((u*) pObj).ShowWindow(new string(processIds));
+    }
+    internal static unsafe void tie_SetConflictFn(void* pObj) { GetCallback((u*) pObj).SetConflict(); }
+    internal static unsafe int tie_AuthFn(void* pObj, sbyte* uname, sbyte* pwd, sbyte* domain) {
+      sbyte* ptr1;
+      string string_obj1;
+      if ((long) domain != 0L)
+      {
+        sbyte* ptr2 = domain;
+        if ((int) *domain != 0)
+        {
+          do {
+            ptr2 = (sbyte*) ((long) ptr2 + 1L);
+          } while ((int) *ptr2 != 0);
+        }
+        ptr1 = ptr2;
+        int length = (int) ptr1 - (int) domain;
+        string_obj1 = new string(domain, 0, length, (System.Text.Encoding) System.Text.Encoding.UTF8);
+      }
+      else
+        string_obj1 = new string('\0', 0);
+      sbyte* ptr3;
+      string string_obj2;
+      if ((long) pwd != 0L)
+      {
+        sbyte* ptr4 = pwd;
+        if ((int) *pwd != 0)
+        {
+          do {
+            ptr4 = (sbyte*) ((long) ptr4 + 1L);
+          } while ((int) *ptr4 != 0);
+        }
+        ptr3 = ptr4;
+        int length = (int) ptr3 - (int) pwd;
+        string_obj2 = new string(pwd, 0, length, (System.Text.Encoding) System.Text.Encoding.UTF8);
+      }
+      else
+        string_obj2 = new string('\0', 0);
+      sbyte* ptr5;
+      string string_obj3;
+      if ((long) uname != 0L)
+      {
+        sbyte* ptr6 = uname;
+        if ((int) *uname != 0)
+        {
+          do {
+            ptr6 = (sbyte*) ((long) ptr6 + 1L);
+          } while ((int) *ptr6 != 0);
+        }
+        ptr5 = ptr6;
+        int length = (int) ptr5 - (int) uname;
+        string_obj3 = new string(uname, 0, length, (System.Text.Encoding) System.Text.Encoding.UTF8);
+      }
+      else
+        string_obj3 = new string('\0', 0);
+      return GetCallback((u*) pObj).Authenticate(string_obj3, string_obj2, string_obj1);
+    }
+    internal static unsafe sbyte* String2CStr(string string_obj) {
+      System.IntPtr hglobal = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(string_obj);
+      sbyte* char_buffer = (sbyte*) hglobal.ToPointer();
+      sbyte* ptr1 = char_buffer;
+      if ((int) *char_buffer != 0)
+      {
+        do {
+          ptr1 = ptr1 + 1;
+        } while ((int) *ptr1 != 0);
+      }
+      sbyte* ptr2 = (sbyte*) AllocateNative((uint) ((long) ptr1 - (long) char_buffer + 1L));
+      sbyte* ptr3 = char_buffer;
+      int index = (int) ((long) ptr2 - (long) char_buffer);
+      sbyte value;
+      do {
+        value = *ptr3;
+        *(sbyte*) (index + (long) ptr3) = value;
+        ++ptr3;
+      } while ((int) value != 0);
+      System.Runtime.InteropServices.Marshal.FreeHGlobal(hglobal);
+      return ptr2;
+    }
+    internal static unsafe char* String2WStr(string string_obj) {
+      System.IntPtr hglobal = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(string_obj);
+      char* char_buffer = (char*) hglobal.ToPointer();
+      char* chPtr1 = char_buffer;
+      if ((int) *(short*) char_buffer != 0)
+      {
+        do {
+          chPtr1 = chPtr1 + 1;
+        } while ((int) *(short*) chPtr1 != 0);
+      }
+      uint num = (uint) (int) (((long) chPtr1 - (long) char_buffer >> 1) + 1L);
+      uint Count = num <= (uint) int.MaxValue ? num << 1 : uint.MaxValue;
+      char* chPtr2 = (char*) AllocateNative(Count);
+      char* chPtr3 = char_buffer;
+      int index = (int) ((long) chPtr2 - (long) char_buffer);
+      short value;
+      do {
+        value = *(short*) chPtr3;
+        *(short*) (index + (long) chPtr3) = value;
+        ++chPtr3;
+      } while ((int) value != 0);
+      System.Runtime.InteropServices.Marshal.FreeHGlobal(hglobal);
+      return chPtr2;
+    }
+    internal static unsafe void tie_EnumPrintersFn(void* pObj, sbyte** ppList) {
+      string string_obj = GetCallback((u*) pObj).EnumPrinters();
+      *ppList = String2CStr(string_obj);
+    }
+    internal static unsafe void tie_FreeMem(sbyte* data_ptr) { FreeNative((void*) data_ptr); }
+    internal static unsafe void* DeleteCallbackRoot(u* t, uint _Flags) {
+      DestroyCallbackRoot(t);
+      if (((int) _Flags & 1) != 0)
+        delete((void*) t);
+      return (void*) t;
+    }
+    internal static int main(string[] args) {
+      PPSServer ppsServer = new PPSServer((ICallback) new CallbackClass(), 9443, "C:\\Temp\\Wkf", "C:\\Code\\PinpointScan\\svr\\HttpServer\\certs", "John Doe");
+      ppsServer.ServerStart();
+      System.Console.Out.WriteLine("Press Enter to exit");
+      System.Console.In.ReadLine();
+      return 0;
+    }
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe std.at* ConstructString(std.at* t, std.at* _Right) {
+      *(int*) ((long) t + 16L) = 0;
+      *(int*) ((long) t + 20L) = 0;
+      mk(t, false, 0U);
+      mi(t, _Right, 0U, uint.MaxValue);
+      return t;
+    }
+    internal static unsafe std.at* ConstructString(std.at* t, sbyte* _Ptr) {
+      *(int*) ((long) t + 16L) = 0;
+      *(int*) ((long) t + 20L) = 0;
+      mk(t, false, 0U);
+      uint _Count;
+      if ((int) *_Ptr == 0)
+      {
+        _Count = 0U;
+      }
+      else
+      {
+        sbyte* ptr1 = _Ptr;
+        sbyte* ptr2 = _Ptr;
+        do {
+          ++ptr2;
+        } while ((int) *ptr2 != 0);
+        _Count = (uint) (int) ((long) ptr2 - (long) ptr1);
+      }
+      mi(t, _Ptr, _Count);
+      return t;
+    }
+    internal static unsafe void DestroyString(std.at* t) {
+      mk(t, true, 0U);
+    }
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe u* ConstructCallbackRoot(u* t) {
+      System.IntPtr handle = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object) null));
+      *(int*) t = handle.ToInt32();
+      return t;
+    }
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static unsafe void DestroyCallbackRoot(u* t) {
+      System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(*(int*) t)).Free();
+      *(int*) t = 0;
+    }
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static unsafe u* AssignCallbackRoot(u* t, ICallback _Value) {
+      System.Runtime.InteropServices.GCHandle handle = System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(*(int*) t));
+      handle.Target = (object) _Value;
+      return t;
+    }
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe ICallback GetCallback(u* t) {
+      return (ICallback) System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(*(int*) t)).Target;
+    }
+    internal static unsafe std.at* AssignString(std.at* t, sbyte* _Ptr) {
+      uint _Count;
+      if ((int) *_Ptr == 0)
+      {
+        _Count = 0U;
+      }
+      else
+      {
+        sbyte* ptr1 = _Ptr;
+        sbyte* ptr2 = _Ptr;
+        do {
+          ++ptr2;
+        } while ((int) *ptr2 != 0);
+        _Count = (uint) (int) ((long) ptr2 - (long) ptr1);
+      }
+      return mi(t, _Ptr, _Count);
+    }
+    internal static unsafe uint StringSize(std.at* t) { return (uint) *(int*) ((long) t + 16L); }
+    internal static unsafe std.cd* ConstructAllocator(std.cd* t) { return t; }
+    internal static unsafe std.ce* ConstructStringVal(std.ce* t, std.cd* A_0) {
+      *(int*) ((long) t + 16L) = 0;
+      *(int*) ((long) t + 20L) = 0;
+      return t;
+    }
+    internal static unsafe std.cf* GetStringValAllocator(std.ce* t, std.cf* _Right) { return _Right; }
+    internal static unsafe std.cf* GetCharAllocator(std.cf* t, std.cf* _Right) { return _Right; }
+    internal static unsafe bool IsInside(std.at* t, sbyte* _Ptr) {
+      if ((long) _Ptr != 0L)
+      {
+        uint num1 = (uint) *(int*) ((long) t + 20L);
+        sbyte* ptr1;
+        if (16U <= num1)
+        {
+          ptr1 = *(sbyte**) t;
+        }
+        else
+        {
+          std.at* objPtr = t;
+          ptr1 = (sbyte*) objPtr;
+        }
+        if ((nuint) _Ptr >= (nuint) ptr1)
+        {
+          uint num2 = (uint) *(int*) ((long) t + 16L);
+          sbyte* ptr2;
+          if (16U <= num1)
+          {
+            ptr2 = *(sbyte**) t;
+          }
+          else
+          {
+            std.at* objPtr = t;
+            ptr2 = (sbyte*) objPtr;
+          }
+          nuint num3 = (nuint) (num2 + (long) ptr2);
+          if (num3 > (nuint) _Ptr)
+            return true;
+        }
+      }
+      return false;
+    }
+    internal static unsafe std.cf* ConstructCharAllocator(std.cf* t) { return t; }
+    internal static unsafe std.cf* ConstructCharAllocator(std.cf* t, std.cd* _Right) { return t; }
+    internal static unsafe void DeallocateChars(std.cf* t, sbyte* _Ptr, uint _Count) { delete((void*) _Ptr); }
+    internal static unsafe std.cd* CopyAllocator(std.cd* t, std.cd* _Al) { return t; }
+    internal static unsafe std.ci* ConstructStringStorage(std.ci* t) {
+      *(int*) ((long) t + 16L) = 0;
+      *(int*) ((long) t + 20L) = 0;
+      return t;
+    }
+    internal static unsafe uint StringMaxSize(std.at* t) { return 4294967294U; }
+    internal static unsafe std.cd* SelectAllocator(std.cd* t, std.cd* _Right) { return _Right; }
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe std.cd* ConstructAllocator(std.cd* t, std.cd* _0) { return t; }
+    internal static unsafe void DeallocateAllocatorChars(std.cd* t, sbyte* _Ptr, uint _1) { delete((void*) _Ptr); }
+    [System.Runtime.CompilerServices.SpecialName]
+    internal static unsafe std.cn* AssignCn(std.cn* t, std.cn* A_0) { return t; }
+    internal static unsafe sbyte* AllocateChars(std.cf* t, uint _Count) {
+      void* voidPtr = null;
+      if (_Count != 0U)
+      {
+        if (uint.MaxValue < _Count)
+        {
+          ThrowBadAlloc();
+          return null;
+        }
+        voidPtr = @new(_Count);
+        if (voidPtr == null)
+        {
+          ThrowBadAlloc();
+          return null;
+        }
+      }
+      return (sbyte*) voidPtr;
+    }
+    internal static unsafe uint CharAllocatorMaxSize(std.cf* t) { return uint.MaxValue; }
+    internal static unsafe sbyte* AllocateAllocatorChars(std.cd* t, uint _Count) {
+      void* voidPtr = null;
+      if (_Count != 0U)
+      {
+        if (uint.MaxValue < _Count)
+        {
+          ThrowBadAlloc();
+          return null;
+        }
+        voidPtr = @new(_Count);
+        if (voidPtr == null)
+        {
+          ThrowBadAlloc();
+          return null;
+        }
+      }
+      return (sbyte*) voidPtr;
+    }
+    internal static unsafe uint AllocatorTraitsMaxSize(std.cd* _Al) { return uint.MaxValue; }
+    internal static unsafe uint AllocatorMaxSize(std.cd* t) { return uint.MaxValue; }
+    internal static unsafe void ConstructCharPointer(std.cf* t, sbyte** _Ptr, sbyte** _Right) {
+      sbyte** __Ptr = _Ptr;
+      bool flag1 = false;
+      try
+      {
+        if (_Ptr == null)
+        {
+          flag1 = true;
+        }
+        else
+        {
+          *_Ptr = *_Right;
+          flag1 = true;
+        }
+      }
+      finally
+      {
+        if (!flag1)
+          delete((void*) __Ptr, (void*) _Ptr);
+      }
+    }
+    internal static unsafe void DestroyCharPointer(std.cf* t, sbyte** _Ptr) { }
+    internal static unsafe sbyte* ForwardChars(sbyte* _Val) { return _Val; }
+    internal static unsafe sbyte* AllocateRaw(uint _Count, sbyte* _2) {
+      void* voidPtr = null;
+      if (_Count != 0U)
+      {
+        if (uint.MaxValue < _Count)
+        {
+          ThrowBadAlloc();
+          return null;
+        }
+        voidPtr = @new(_Count);
+        if (voidPtr == null)
+        {
+          ThrowBadAlloc();
+          return null;
+        }
+      }
+      return (sbyte*) voidPtr;
+    }
+    internal static unsafe sbyte** ForwardPointer(sbyte** _Arg) { return _Arg; }
+    internal static unsafe void TraitsConstruct(std.cd* _Al, sbyte** _Ptr, sbyte** _Right) {
+      sbyte** __Ptr = _Ptr;
+      bool flag1 = false;
+      try
+      {
+        if (_Ptr == null)
+        {
+          flag1 = true;
+        }
+        else
+        {
+          *_Ptr = *_Right;
+          flag1 = true;
+        }
+      }
+      finally
+      {
+        if (!flag1)
+          delete((void*) __Ptr, (void*) _Ptr);
+      }
+    }
+    internal static unsafe void TraitsDestroy(std.cd* _Al, sbyte** _Ptr) { }
+    internal static unsafe void AllocatorConstruct(std.cd* t, sbyte** _Ptr, sbyte** _Right) {
+      sbyte** __Ptr = _Ptr;
+      bool flag1 = false;
+      try
+      {
+        if (_Ptr == null)
+        {
+          flag1 = true;
+        }
+        else
+        {
+          *_Ptr = *_Right;
+          flag1 = true;
+        }
+      }
+      finally
+      {
+        if (!flag1)
+          delete((void*) __Ptr, (void*) _Ptr);
+      }
+    }
+    internal static unsafe void AllocatorDestroy(std.cd* t, sbyte** _Ptr) { }
+    internal static bool IsDllMainReasonKnown() { return (uint) __native_dllmain_reason != uint.MaxValue; }
+    internal static bool IsProcessAttach() { return __native_dllmain_reason == 1U; }
+    internal static bool IsProcessDetach() { return __native_dllmain_reason == 0U; }
+    internal static bool IsSafeToRunManagedCode() {
+      if ((uint) __native_dllmain_reason == uint.MaxValue)
+        return true;
+      return !(__native_dllmain_reason == 1U || __native_dllmain_reason == 0U);
+    }
+    internal static void ThrowNestedModuleLoadException(System.Exception innerException, System.Exception nestedException) {
+      throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+    }
+    internal static void ThrowModuleLoadException(string errorMessage) { throw new b.ModuleLoadException(errorMessage); }
+    internal static void ThrowModuleLoadException(string errorMessage, System.Exception innerException) {
+      throw new b.ModuleLoadException(errorMessage, innerException);
+    }
+    internal static void RegisterModuleUninitializer(System.EventHandler handler) {
+      b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+    }
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe System.Guid ToGuid(_GUID* guid) {
+      return new System.Guid(*(uint*) guid, *(ushort*) ((long) guid + 4L), *(ushort*) ((long) guid + 6L), *(byte*) ((long) guid + 8L), *(byte*) ((long) guid + 9L), *(byte*) ((long) guid + 10L), *(byte*) ((long) guid + 11L), *(byte*) ((long) guid + 12L), *(byte*) ((long) guid + 13L), *(byte*) ((long) guid + 14L), *(byte*) ((long) guid + 15L));
+    }
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe int DefaultDomainCallback(void* cookie) {
+      System.GC.KeepAlive((object) int.MaxValue);
+      return 0;
+    }
+    [System.Security.SecuritySafeCritical]
+    internal static bool IsInitializationNeeded() {
+      return ok() && !jg || ol() && !ji && __native_startup_state == __enative_startup_state.__uninitialized;
+    }
+    internal static bool IsVtableInitialized() { return jh; }
+    internal static void ResetDomainInitialized() { domainInitialized = 0; }
+    internal static void ResetDomainUnloadStarted() { domainUnloadStarted = 0; }
+    internal static void ResetNativeInitialized() { nativeInitialized = false; }
+    internal static void ResetAppDomainState() { appDomainState = b.Progress.State.NotStarted; }
+    internal static void ResetProcessState() { processState = b.Progress.State.NotStarted; }
+    internal static void ResetVtableState() { vtableState = b.Progress.State.NotStarted; }
+    internal static void ResetNativeState() { nativeState = b.Progress.State.NotStarted; }
+    [System.Security.SecurityCritical]
+    internal static unsafe void InitializeDefaultAppDomain(b.LanguageSupport* t) {
+      SetMessage((fd*) t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+      op();
+    }
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static unsafe void InitializeUninitializer(b.LanguageSupport* t) {
+      SetMessage((fd*) t, "The C++ module failed to load during registration for the unload events.\n");
+      RegisterModuleUninitializer(new System.EventHandler(DomainUnload));
+    }
+    [System.Security.SecurityCritical]
+    internal static unsafe void RunAppExitCallbacks() { _app_exit_callback(); }
+    [System.Security.SecurityCritical]
+    internal static unsafe int NativeExitCallback(void* cookie) {
+      _exit_callback();
+      jg = false;
+      if (jr)
+      {
+        _cexit();
+        __native_startup_state = __enative_startup_state.__uninitialized;
+        jr = false;
+      }
+      ji = false;
+      return 0;
+    }
+    [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+    [System.Runtime.ConstrainedExecution.PrePrepareMethod]
+    [System.Security.SecurityCritical]
+    internal static void DomainUnload(object source, System.EventArgs arguments) {
+      if (domainInitialized != 0 && System.Threading.Interlocked.Exchange(ref domainUnloadStarted, 1) == 0)
+      {
+        bool lastDomain = System.Threading.Interlocked.Decrement(ref jj) == 0;
+        RunAppExitCallbacks();
+        if (lastDomain)
+          ph();
+      }
+    }
+    [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static unsafe void Cleanup(b.LanguageSupport* t, System.Exception innerException) {
+      try
+      {
+        bool lastDomain = System.Threading.Interlocked.Decrement(ref jj) == 0;
+        RunAppExitCallbacks();
+        if (lastDomain)
+          ph();
+      }
+      catch (System.Exception ex)
+      {
+        ThrowNestedModuleLoadException(innerException, ex);
+      }
+      catch
+      {
+        ThrowNestedModuleLoadException(innerException, (System.Exception) null);
+      }
+    }
+    [System.Security.SecurityCritical]
+    internal static unsafe b.LanguageSupport* ConstructLanguageSupport(b.LanguageSupport* t) {
+      ConstructMessageRoot((fd*) t);
+      return t;
+    }
+    [System.Security.SecurityCritical]
+    internal static unsafe void DestroyLanguageSupport(b.LanguageSupport* t) {
+      DestroyMessageRoot((fd*) t);
+    }
+    [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe void Initialize(b.LanguageSupport* t) {
+      bool flag = false;
+      System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
+      try
+      {
+        SetMessage((fd*) t, "The C++ module failed to load.\n");
+        System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
+        try {
+        }
+        finally
+        {
+          System.Threading.Interlocked.Increment(ref jj);
+          flag = true;
+        }
+        pe(t);
+      }
+      catch (System.Exception ex)
+      {
+        if (flag)
+          Cleanup(t, ex);
+        ThrowModuleLoadException(GetMessage((fd*) t), ex);
+      }
+      catch
+      {
+        if (flag)
+          Cleanup(t, (System.Exception) null);
+        ThrowModuleLoadException(GetMessage((fd*) t), (System.Exception) null);
+      }
+    }
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe fd* ConstructMessageRoot(fd* t) {
+      System.IntPtr handle = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object) null));
+      *(int*) t = handle.ToInt32();
+      return t;
+    }
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static unsafe void DestroyMessageRoot(fd* t) {
+      System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(*(int*) t)).Free();
+      *(int*) t = 0;
+    }
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static unsafe fd* SetMessage(fd* t, string _Value) {
+      System.Runtime.InteropServices.GCHandle handle = System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(*(int*) t));
+      handle.Target = (object) _Value;
+      return t;
+    }
+    [System.Security.SecuritySafeCritical]
+    internal static unsafe string GetMessage(fd* t) {
+      return (string) System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(*(int*) t)).Target;
+    }
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe System.ValueType GetLockHandle() {
+      if (lockHandle != null)
+      {
+        System.IntPtr intPtr = new System.IntPtr(lockHandle);
+        return (System.ValueType) System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
+      }
+      return (System.ValueType) null;
+    }
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe void SetLockObject(object value) {
+      lockHandle = null;
+      pu(value);
+    }
+    [System.Security.SecuritySafeCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static bool IsLockCreated() {
+      return pv() != null;
+    }
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static void AddLockReference() {
+      if (!IsLockCreated())
+      {
+        SetLockObject(new object());
+        lockCount = 0;
+      }
+      lockCount = lockCount + 1;
+    }
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static void RemoveLockReference() {
+      --lockCount;
+      if (lockCount != 0)
+        return;
+      pw();
+    }
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static void EnterLock() {
+      System.Threading.Monitor.Enter(pv());
+    }
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static void ExitLock() {
+      System.Threading.Monitor.Exit(pv());
+    }
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static bool TryEnterLock() {
+      bool flag = false;
+      if (IsLockCreated())
+      {
+        EnterLock();
+        flag = true;
+      }
+      return flag;
+    }
+    [System.Diagnostics.DebuggerStepThrough]
+    [System.Security.SecurityCritical]
+    internal static bool TryExitLock() {
+      bool flag = false;
+      if (IsLockCreated())
+      {
+        ExitLock();
+        flag = true;
+      }
+      return flag;
+    }
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static bool InitializeLock() {
+      AddLockReference();
+      return IsLockCreated();
+    }
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static void ReleaseLock() {
+      RemoveLockReference();
+    }
+    [System.Security.SecurityCritical]
+    internal static unsafe int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, delegate*<void>** __ponexitend_e, delegate*<void>** __ponexitbegin_e) {
+      bool flag1 = true;
+      if (func == null)
+        return -1;
+      delegate*<void> _0 = null;
+      if (TryEnterLock() == flag1)
+      {
+        try
+        {
+          try
+          {
+            delegate*<void>* functionPtr1 = (delegate*<void>*) DecodePointer(*__ponexitbegin_e);
+            delegate*<void>* functionPtr2 = (delegate*<void>*) DecodePointer(*__ponexitend_e);
+            int num1 = (int) ((long) functionPtr2 - (long) functionPtr1);
+            if (*__pexit_list_size - 1U < (uint) num1 >> 2)
+            {
+              try
+              {
+                uint num2 = *__pexit_list_size * 4U;
+                uint num3 = num2 < 2048U ? num2 : 2048U;
+                System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(new System.IntPtr((void*) functionPtr1), new System.IntPtr((int) (num2 + num3)));
+                functionPtr2 = (delegate*<void>*) ((long) intPtr.ToPointer() + num1);
+                functionPtr1 = (delegate*<void>*) intPtr.ToPointer();
+                uint num4 = *__pexit_list_size;
+                uint num5 = 512U < num4 ? 512U : num4;
+                *__pexit_list_size = num4 + num5;
+              }
+              catch (System.OutOfMemoryException)
+              {
+                System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(new System.IntPtr((void*) functionPtr1), new System.IntPtr((int) (*__pexit_list_size * 4U + 8U)));
+                functionPtr2 = (delegate*<void>*) ((long) intPtr.ToPointer() - (long) functionPtr1 + (long) functionPtr2);
+                functionPtr1 = (delegate*<void>*) intPtr.ToPointer();
+                *__pexit_list_size = *__pexit_list_size + 4U;
+              }
+            }
+            *functionPtr2 = func;
+            ++functionPtr2;
+            _0 = func;
+            *__ponexitbegin_e = (delegate*<void>*) EncodePointer((void*) functionPtr1);
+            *__ponexitend_e = (delegate*<void>*) EncodePointer((void*) functionPtr2);
+          }
+          catch (System.OutOfMemoryException)
+          {
+          }
+        }
+        finally
+        {
+          TryExitLock();
+        }
+        if (_0 != null)
+          return 0;
+      }
+      return -1;
+    }
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe int _initatexit_m() {
+      bool flag = true;
+      int num = 0;
+      if (InitializeLock() == flag)
+      {
+        System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
+        jw = (delegate*<void>*) EncodePointer(intPtr.ToPointer());
+        jx = jw;
+        jv = 32U;
+        num = 1;
+      }
+      return num;
+    }
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe int _initatexit_app_domain() {
+      bool flag = true;
+      if (InitializeLock() == flag)
+      {
+        System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
+        __onexitbegin_app_domain = (delegate*<void>*) EncodePointer(intPtr.ToPointer());
+        __onexitend_app_domain = __onexitbegin_app_domain;
+        __exit_list_size_app_domain = 32U;
+      }
+      return 1;
+    }
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static System.ModuleHandle GetThisModuleHandle() {
+      return typeof (b.ThisModule).Module.ModuleHandle;
+    }
+    [System.Security.SecurityCritical]
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe delegate*<void*> ResolveFunctionPointer(delegate*<void*> methodToken) {
+      return (delegate*<void*>) GetThisModuleHandle().ResolveMethodHandle((int) (void*) methodToken).GetFunctionPointer().ToPointer();
+    }
+}

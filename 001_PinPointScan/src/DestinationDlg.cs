@@ -288,12 +288,13 @@ namespace PinPointScan
             try
             {
                 // save xml file
-                if (m_name != null) {
-                    // When editing, the workflow under the old name is removed before the new one
-                    // is written, so renaming a destination leaves no entry under the old name.
+                wkf.createXML();
+                if (m_name != null && !m_name.Equals(TB_DestName.Text, StringComparison.OrdinalIgnoreCase)) {
+                    // When editing, the workflow under the old name is removed once the new one is
+                    // written, so renaming a destination leaves no entry under the old name and a
+                    // failed write loses nothing. Workflow file names ignore case, as on Windows.
                     Workflow.DeleteWorkflow(m_name);
                 }
-                wkf.createXML();
             }
             catch (Exception ex)
             {
@@ -330,27 +331,30 @@ namespace PinPointScan
 
         private void BTN_Browse_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog folderDlg = new FolderBrowserDialog();
-            folderDlg.Description = LocRM.GetString("strSelectDestination");
-            // Starts the browser at the current path; the text box is updated only on OK, which in
-            // turn raises SomethingChanged.
-            folderDlg.SelectedPath = TB_FolderPath.Text;
-            folderDlg.ShowNewFolderButton = true;
-            if (folderDlg.ShowDialog() == DialogResult.OK)
+            using (FolderBrowserDialog folderDlg = new FolderBrowserDialog())
             {
-                TB_FolderPath.Text = folderDlg.SelectedPath;
+                folderDlg.Description = LocRM.GetString("strSelectDestination");
+                // Starts the browser at the current path; the text box is updated only on OK, which
+                // in turn raises SomethingChanged.
+                folderDlg.SelectedPath = TB_FolderPath.Text;
+                folderDlg.ShowNewFolderButton = true;
+                if (folderDlg.ShowDialog() == DialogResult.OK)
+                {
+                    TB_FolderPath.Text = folderDlg.SelectedPath;
+                }
             }
         }
 
         private void BTN_BrowseApp_Click(object sender, EventArgs e)
         {
-            OpenFileDialog appDlg = new OpenFileDialog();
-
-            // The chosen file's full path goes into the read-only text box; no filter is set, so
-            // any file can be picked.
-            if (appDlg.ShowDialog() == DialogResult.OK)
+            using (OpenFileDialog appDlg = new OpenFileDialog())
             {
-                TB_AppType.Text = appDlg.FileName;
+                // The chosen file's full path goes into the read-only text box; no filter is set,
+                // so any file can be picked.
+                if (appDlg.ShowDialog() == DialogResult.OK)
+                {
+                    TB_AppType.Text = appDlg.FileName;
+                }
             }
         }
     }

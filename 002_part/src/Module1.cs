@@ -941,7 +941,7 @@ internal partial class Module1 {
               }
               catch (System.OutOfMemoryException)
               {
-                System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(new System.IntPtr((void*) functionPtr1), new System.IntPtr((int) (*__pexit_list_size * 4U + 8U)));
+                System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(new System.IntPtr((void*) functionPtr1), new System.IntPtr((int) (*__pexit_list_size * 4U + 16U)));
                 functionPtr2 = (delegate*<void>*) ((long) intPtr.ToPointer() - (long) functionPtr1 + (long) functionPtr2);
                 functionPtr1 = (delegate*<void>*) intPtr.ToPointer();
                 *__pexit_list_size = *__pexit_list_size + 4U;

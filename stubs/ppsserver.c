@@ -20,7 +20,7 @@
 #include <sys/socket.h>
 #include <unistd.h>
 
-/* Laid out as BridgeT in 002_part/src/BridgeT.cs. */
+/* Laid out as BridgeT in PPSServer/src/BridgeT.cs. */
 typedef struct {
     void *pObj;
     void (*FileReceiverFn)(void *pObj, const char *imgFilePath, const char *wkf, const char *path,

@@ -1,9 +1,9 @@
 /*
  * Stand-in for the C++ runtime and standard-library pieces that the mixed-mode image of Module1
  * brings along and C# lacks: the std types it points at, the module-initialisation support of
- * namespace b, and the members of Module1 that the C++/CLI startup code and std::string supply.
- * Layouts are the ones Module1's pointer arithmetic reads. Nothing starts the module
- * initialisation here (the program starts at main).
+ * namespace CrtImplementationDetails, and the members of Module1 that the C++/CLI startup code and
+ * std::string supply. Layouts are the ones Module1's pointer arithmetic reads. Nothing starts the
+ * module initialisation here (the program starts at main).
  */
 using System;
 using System.Runtime.InteropServices;
@@ -24,15 +24,15 @@ namespace std
     internal struct system_error { }
     internal struct ios_base { internal struct failure { } }
     // std::string: a 16-byte buffer, or the pointer to a longer one, the size at 16, the capacity at 20
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct at { }
-    internal struct cd { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ce { }
-    internal struct cf { }
-    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ci { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct basic_string { }
+    internal struct allocator { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct _String_alloc { }
+    internal struct _Wrap_alloc { }
+    [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct _String_val { }
     internal struct cn { }
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
     internal static class Progress
     {
@@ -41,7 +41,7 @@ namespace b
 
     internal struct LanguageSupport
     {
-        public fd message;
+        public gcroot<string> message;
     }
 
     internal class ModuleLoadException : Exception
@@ -84,40 +84,41 @@ internal partial class Module1
 {
     internal static uint __native_dllmain_reason = uint.MaxValue;
     internal static __enative_startup_state __native_startup_state;
-    // default domain initialised, vtables initialised, native code initialised, _cexit owed
-    internal static bool jg, jh, ji, jr;
+    // per-process (default domain) state initialised, vtables initialised, native code initialised,
+    // native startup run from here and so owing _cexit
+    internal static bool perProcessInitialized, vtablesInitialized, defaultDomainNativeInitialized, nativeInitializedFromCctor;
     // domains that use the module
-    internal static int jj;
+    internal static int domainCount;
     // the process exit list: its size, begin and end
-    internal static uint jv;
-    internal static unsafe delegate*<void>* jw;
-    internal static unsafe delegate*<void>* jx;
+    internal static uint __exit_list_size_m;
+    internal static unsafe delegate*<void>* __onexitbegin_m;
+    internal static unsafe delegate*<void>* __onexitend_m;
 
-    internal static bool ok() { return AppDomain.CurrentDomain.IsDefaultAppDomain(); }
-    internal static bool ol() { return IsSafeToRunManagedCode(); }
-    internal static void op() { jg = true; }
-    internal static unsafe void ph() { NativeExitCallback(null); }
+    internal static bool HasPerProcess() { return AppDomain.CurrentDomain.IsDefaultAppDomain(); }
+    internal static bool HasNative() { return IsSafeToRunManagedCode(); }
+    internal static void InitializeDefaultDomain() { perProcessInitialized = true; }
+    internal static unsafe void UninitializeDefaultDomain() { NativeExitCallback(null); }
 
-    internal static unsafe void pe(b.LanguageSupport* t)
+    internal static unsafe void InitializeLanguageSupport(CrtImplementationDetails.LanguageSupport* t)
     {
         if (IsInitializationNeeded())
             InitializeDefaultAppDomain(t);
-        jh = true;
+        vtablesInitialized = true;
         InitializeUninitializer(t);
         domainInitialized = 1;
     }
 
-    internal static unsafe void pu(object value)
+    internal static unsafe void SetLockHandle(object value)
     {
         lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
     }
 
-    internal static unsafe object pv()
+    internal static unsafe object GetLockObject()
     {
         return lockHandle == null ? null : GCHandle.FromIntPtr(new IntPtr(lockHandle)).Target;
     }
 
-    internal static unsafe void pw()
+    internal static unsafe void FreeLockHandle()
     {
         GCHandle.FromIntPtr(new IntPtr(lockHandle)).Free();
         lockHandle = null;
@@ -131,8 +132,8 @@ internal partial class Module1
 
     internal static unsafe void _exit_callback()
     {
-        RunExitList((delegate*<void>*) DecodePointer(jw), (delegate*<void>*) DecodePointer(jx));
-        jw = jx = null;
+        RunExitList((delegate*<void>*) DecodePointer(__onexitbegin_m), (delegate*<void>*) DecodePointer(__onexitend_m));
+        __onexitbegin_m = __onexitend_m = null;
     }
 
     // Calls the functions registered by _atexit_helper, the last first, and frees the list.
@@ -146,14 +147,14 @@ internal partial class Module1
         Marshal.FreeHGlobal(new IntPtr(begin));
     }
 
-    private static unsafe sbyte* StringData(std.at* t)
+    private static unsafe sbyte* StringData(std.basic_string* t)
     {
         return *(uint*) ((long) t + 20L) >= 16U ? *(sbyte**) t : (sbyte*) t;
     }
 
     // std::string's tidy: frees a heap buffer, keeping its first newSize chars when built, and
     // leaves the string in its own buffer with newSize chars.
-    internal static unsafe void mk(std.at* t, bool built, uint newSize)
+    internal static unsafe void TidyString(std.basic_string* t, bool built, uint newSize)
     {
         if (built && *(uint*) ((long) t + 20L) >= 16U)
         {
@@ -167,22 +168,22 @@ internal partial class Module1
     }
 
     // std::string's assign of count chars of right from offset on.
-    internal static unsafe std.at* mi(std.at* t, std.at* _Right, uint _Roff, uint _Count)
+    internal static unsafe std.basic_string* AssignString(std.basic_string* t, std.basic_string* _Right, uint _Roff, uint _Count)
     {
         uint size = StringSize(_Right);
         if (_Roff > size)
             throw new ArgumentOutOfRangeException(nameof(_Roff), "invalid string position");
-        return mi(t, StringData(_Right) + _Roff, Math.Min(_Count, size - _Roff));
+        return AssignString(t, StringData(_Right) + _Roff, Math.Min(_Count, size - _Roff));
     }
 
     // std::string's assign of count chars at ptr, which may lie inside the string itself.
-    internal static unsafe std.at* mi(std.at* t, sbyte* _Ptr, uint _Count)
+    internal static unsafe std.basic_string* AssignString(std.basic_string* t, sbyte* _Ptr, uint _Count)
     {
         if (*(uint*) ((long) t + 20L) < _Count)
         {
             sbyte* buffer = AllocateRaw(_Count + 1U, null);
             MoveChars(buffer, _Ptr, _Count);
-            mk(t, true, 0U);
+            TidyString(t, true, 0U);
             *(sbyte**) t = buffer;
             *(int*) ((long) t + 20L) = (int) _Count;
         }

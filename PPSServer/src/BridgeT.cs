@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Sequential)]
 internal unsafe struct BridgeT
 {
-    public u* pObj;
+    public gcroot<ICallback>* pObj;
     public IntPtr FileReceiverFn;
     public IntPtr ShowWindowFn;
     public IntPtr SetConflictFn;
@@ -21,14 +21,11 @@ internal unsafe struct BridgeT
     public sbyte* userName;
 }
 
-/// <summary>The callback root: the GCHandle value of the ICallback.</summary>
-internal struct u
-{
-    public int handle;
-}
-
-/// <summary>The message root of b.LanguageSupport: the GCHandle value of its message.</summary>
-internal struct fd
+/// <summary>
+/// A native-held root of a managed object: the GCHandle value of it. gcroot&lt;ICallback&gt; is the
+/// callback root, gcroot&lt;string&gt; the message of CrtImplementationDetails.LanguageSupport.
+/// </summary>
+internal struct gcroot<T>
 {
     public int handle;
 }

@@ -2,17 +2,17 @@ internal partial class Module1 {
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static int domainUnloadStarted;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static b.Progress.State nativeState;
+    internal static CrtImplementationDetails.Progress.State nativeState;
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static bool nativeInitialized;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static b.Progress.State processState;
+    internal static CrtImplementationDetails.Progress.State processState;
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static int domainInitialized;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static b.Progress.State appDomainState;
+    internal static CrtImplementationDetails.Progress.State appDomainState;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static b.Progress.State vtableState;
+    internal static CrtImplementationDetails.Progress.State vtableState;
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static uint __exit_list_size_app_domain;
     [System.Runtime.CompilerServices.FixedAddressValueType]
@@ -286,12 +286,12 @@ internal partial class Module1 {
       }
       else
         string_obj4 = new string('\0', 0);
-      GetCallback((u*) pObj).ReceieveFile(string_obj4, string_obj3, string_obj2, string_obj1, result);
+      GetCallback((gcroot<ICallback>*) pObj).ReceieveFile(string_obj4, string_obj3, string_obj2, string_obj1, result);
     }
     internal static unsafe void tie_ShowWindowFn(void* pObj, sbyte* processIds) {
-      GetCallback((u*) pObj).ShowWindow(new string(processIds));
+      GetCallback((gcroot<ICallback>*) pObj).ShowWindow(new string(processIds));
     }
-    internal static unsafe void tie_SetConflictFn(void* pObj) { GetCallback((u*) pObj).SetConflict(); }
+    internal static unsafe void tie_SetConflictFn(void* pObj) { GetCallback((gcroot<ICallback>*) pObj).SetConflict(); }
     internal static unsafe int tie_AuthFn(void* pObj, sbyte* uname, sbyte* pwd, sbyte* domain) {
       sbyte* ptr1;
       string string_obj1;
@@ -344,7 +344,7 @@ internal partial class Module1 {
       }
       else
         string_obj3 = new string('\0', 0);
-      return GetCallback((u*) pObj).Authenticate(string_obj3, string_obj2, string_obj1);
+      return GetCallback((gcroot<ICallback>*) pObj).Authenticate(string_obj3, string_obj2, string_obj1);
     }
     internal static unsafe sbyte* String2CStr(string string_obj) {
       System.IntPtr hglobal = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(string_obj);
@@ -393,11 +393,11 @@ internal partial class Module1 {
       return chPtr2;
     }
     internal static unsafe void tie_EnumPrintersFn(void* pObj, sbyte** ppList) {
-      string string_obj = GetCallback((u*) pObj).EnumPrinters();
+      string string_obj = GetCallback((gcroot<ICallback>*) pObj).EnumPrinters();
       *ppList = String2CStr(string_obj);
     }
     internal static unsafe void tie_FreeMem(sbyte* data_ptr) { FreeNative((void*) data_ptr); }
-    internal static unsafe void* DeleteCallbackRoot(u* t, uint _Flags) {
+    internal static unsafe void* DeleteCallbackRoot(gcroot<ICallback>* t, uint _Flags) {
       DestroyCallbackRoot(t);
       if (((int) _Flags & 1) != 0)
         delete((void*) t);
@@ -411,17 +411,17 @@ internal partial class Module1 {
       return 0;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.at* ConstructString(std.at* t, std.at* _Right) {
+    internal static unsafe std.basic_string* ConstructString(std.basic_string* t, std.basic_string* _Right) {
       *(int*) ((long) t + 16L) = 0;
       *(int*) ((long) t + 20L) = 0;
-      mk(t, false, 0U);
-      mi(t, _Right, 0U, uint.MaxValue);
+      TidyString(t, false, 0U);
+      AssignString(t, _Right, 0U, uint.MaxValue);
       return t;
     }
-    internal static unsafe std.at* ConstructString(std.at* t, sbyte* _Ptr) {
+    internal static unsafe std.basic_string* ConstructString(std.basic_string* t, sbyte* _Ptr) {
       *(int*) ((long) t + 16L) = 0;
       *(int*) ((long) t + 20L) = 0;
-      mk(t, false, 0U);
+      TidyString(t, false, 0U);
       uint _Count;
       if ((int) *_Ptr == 0)
       {
@@ -436,37 +436,37 @@ internal partial class Module1 {
         } while ((int) *ptr2 != 0);
         _Count = (uint) (int) ((long) ptr2 - (long) ptr1);
       }
-      mi(t, _Ptr, _Count);
+      AssignString(t, _Ptr, _Count);
       return t;
     }
-    internal static unsafe void DestroyString(std.at* t) {
-      mk(t, true, 0U);
+    internal static unsafe void DestroyString(std.basic_string* t) {
+      TidyString(t, true, 0U);
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecuritySafeCritical]
-    internal static unsafe u* ConstructCallbackRoot(u* t) {
+    internal static unsafe gcroot<ICallback>* ConstructCallbackRoot(gcroot<ICallback>* t) {
       System.IntPtr handle = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object) null));
       *(int*) t = handle.ToInt32();
       return t;
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void DestroyCallbackRoot(u* t) {
+    internal static unsafe void DestroyCallbackRoot(gcroot<ICallback>* t) {
       System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(*(int*) t)).Free();
       *(int*) t = 0;
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe u* AssignCallbackRoot(u* t, ICallback _Value) {
+    internal static unsafe gcroot<ICallback>* AssignCallbackRoot(gcroot<ICallback>* t, ICallback _Value) {
       System.Runtime.InteropServices.GCHandle handle = System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(*(int*) t));
       handle.Target = (object) _Value;
       return t;
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe ICallback GetCallback(u* t) {
+    internal static unsafe ICallback GetCallback(gcroot<ICallback>* t) {
       return (ICallback) System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(*(int*) t)).Target;
     }
-    internal static unsafe std.at* AssignString(std.at* t, sbyte* _Ptr) {
+    internal static unsafe std.basic_string* AssignString(std.basic_string* t, sbyte* _Ptr) {
       uint _Count;
       if ((int) *_Ptr == 0)
       {
@@ -481,18 +481,18 @@ internal partial class Module1 {
         } while ((int) *ptr2 != 0);
         _Count = (uint) (int) ((long) ptr2 - (long) ptr1);
       }
-      return mi(t, _Ptr, _Count);
+      return AssignString(t, _Ptr, _Count);
     }
-    internal static unsafe uint StringSize(std.at* t) { return (uint) *(int*) ((long) t + 16L); }
-    internal static unsafe std.cd* ConstructAllocator(std.cd* t) { return t; }
-    internal static unsafe std.ce* ConstructStringVal(std.ce* t, std.cd* A_0) {
+    internal static unsafe uint StringSize(std.basic_string* t) { return (uint) *(int*) ((long) t + 16L); }
+    internal static unsafe std.allocator* ConstructAllocator(std.allocator* t) { return t; }
+    internal static unsafe std._String_alloc* ConstructStringVal(std._String_alloc* t, std.allocator* A_0) {
       *(int*) ((long) t + 16L) = 0;
       *(int*) ((long) t + 20L) = 0;
       return t;
     }
-    internal static unsafe std.cf* GetStringValAllocator(std.ce* t, std.cf* _Right) { return _Right; }
-    internal static unsafe std.cf* GetCharAllocator(std.cf* t, std.cf* _Right) { return _Right; }
-    internal static unsafe bool IsInside(std.at* t, sbyte* _Ptr) {
+    internal static unsafe std._Wrap_alloc* GetStringValAllocator(std._String_alloc* t, std._Wrap_alloc* _Right) { return _Right; }
+    internal static unsafe std._Wrap_alloc* GetCharAllocator(std._Wrap_alloc* t, std._Wrap_alloc* _Right) { return _Right; }
+    internal static unsafe bool IsInside(std.basic_string* t, sbyte* _Ptr) {
       if ((long) _Ptr != 0L)
       {
         uint num1 = (uint) *(int*) ((long) t + 20L);
@@ -503,7 +503,7 @@ internal partial class Module1 {
         }
         else
         {
-          std.at* objPtr = t;
+          std.basic_string* objPtr = t;
           ptr1 = (sbyte*) objPtr;
         }
         if ((nuint) _Ptr >= (nuint) ptr1)
@@ -516,7 +516,7 @@ internal partial class Module1 {
           }
           else
           {
-            std.at* objPtr = t;
+            std.basic_string* objPtr = t;
             ptr2 = (sbyte*) objPtr;
           }
           nuint num3 = (nuint) (num2 + (long) ptr2);
@@ -526,23 +526,23 @@ internal partial class Module1 {
       }
       return false;
     }
-    internal static unsafe std.cf* ConstructCharAllocator(std.cf* t) { return t; }
-    internal static unsafe std.cf* ConstructCharAllocator(std.cf* t, std.cd* _Right) { return t; }
-    internal static unsafe void DeallocateChars(std.cf* t, sbyte* _Ptr, uint _Count) { delete((void*) _Ptr); }
-    internal static unsafe std.cd* CopyAllocator(std.cd* t, std.cd* _Al) { return t; }
-    internal static unsafe std.ci* ConstructStringStorage(std.ci* t) {
+    internal static unsafe std._Wrap_alloc* ConstructCharAllocator(std._Wrap_alloc* t) { return t; }
+    internal static unsafe std._Wrap_alloc* ConstructCharAllocator(std._Wrap_alloc* t, std.allocator* _Right) { return t; }
+    internal static unsafe void DeallocateChars(std._Wrap_alloc* t, sbyte* _Ptr, uint _Count) { delete((void*) _Ptr); }
+    internal static unsafe std.allocator* CopyAllocator(std.allocator* t, std.allocator* _Al) { return t; }
+    internal static unsafe std._String_val* ConstructStringStorage(std._String_val* t) {
       *(int*) ((long) t + 16L) = 0;
       *(int*) ((long) t + 20L) = 0;
       return t;
     }
-    internal static unsafe uint StringMaxSize(std.at* t) { return 4294967294U; }
-    internal static unsafe std.cd* SelectAllocator(std.cd* t, std.cd* _Right) { return _Right; }
+    internal static unsafe uint StringMaxSize(std.basic_string* t) { return 4294967294U; }
+    internal static unsafe std.allocator* SelectAllocator(std.allocator* t, std.allocator* _Right) { return _Right; }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.cd* ConstructAllocator(std.cd* t, std.cd* _0) { return t; }
-    internal static unsafe void DeallocateAllocatorChars(std.cd* t, sbyte* _Ptr, uint _1) { delete((void*) _Ptr); }
+    internal static unsafe std.allocator* ConstructAllocator(std.allocator* t, std.allocator* _0) { return t; }
+    internal static unsafe void DeallocateAllocatorChars(std.allocator* t, sbyte* _Ptr, uint _1) { delete((void*) _Ptr); }
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe std.cn* AssignCn(std.cn* t, std.cn* A_0) { return t; }
-    internal static unsafe sbyte* AllocateChars(std.cf* t, uint _Count) {
+    internal static unsafe sbyte* AllocateChars(std._Wrap_alloc* t, uint _Count) {
       void* voidPtr = null;
       if (_Count != 0U)
       {
@@ -560,8 +560,8 @@ internal partial class Module1 {
       }
       return (sbyte*) voidPtr;
     }
-    internal static unsafe uint CharAllocatorMaxSize(std.cf* t) { return uint.MaxValue; }
-    internal static unsafe sbyte* AllocateAllocatorChars(std.cd* t, uint _Count) {
+    internal static unsafe uint CharAllocatorMaxSize(std._Wrap_alloc* t) { return uint.MaxValue; }
+    internal static unsafe sbyte* AllocateAllocatorChars(std.allocator* t, uint _Count) {
       void* voidPtr = null;
       if (_Count != 0U)
       {
@@ -579,9 +579,9 @@ internal partial class Module1 {
       }
       return (sbyte*) voidPtr;
     }
-    internal static unsafe uint AllocatorTraitsMaxSize(std.cd* _Al) { return uint.MaxValue; }
-    internal static unsafe uint AllocatorMaxSize(std.cd* t) { return uint.MaxValue; }
-    internal static unsafe void ConstructCharPointer(std.cf* t, sbyte** _Ptr, sbyte** _Right) {
+    internal static unsafe uint AllocatorTraitsMaxSize(std.allocator* _Al) { return uint.MaxValue; }
+    internal static unsafe uint AllocatorMaxSize(std.allocator* t) { return uint.MaxValue; }
+    internal static unsafe void ConstructCharPointer(std._Wrap_alloc* t, sbyte** _Ptr, sbyte** _Right) {
       sbyte** __Ptr = _Ptr;
       bool flag1 = false;
       try
@@ -602,7 +602,7 @@ internal partial class Module1 {
           delete((void*) __Ptr, (void*) _Ptr);
       }
     }
-    internal static unsafe void DestroyCharPointer(std.cf* t, sbyte** _Ptr) { }
+    internal static unsafe void DestroyCharPointer(std._Wrap_alloc* t, sbyte** _Ptr) { }
     internal static unsafe sbyte* ForwardChars(sbyte* _Val) { return _Val; }
     internal static unsafe sbyte* AllocateRaw(uint _Count, sbyte* _2) {
       void* voidPtr = null;
@@ -623,7 +623,7 @@ internal partial class Module1 {
       return (sbyte*) voidPtr;
     }
     internal static unsafe sbyte** ForwardPointer(sbyte** _Arg) { return _Arg; }
-    internal static unsafe void TraitsConstruct(std.cd* _Al, sbyte** _Ptr, sbyte** _Right) {
+    internal static unsafe void TraitsConstruct(std.allocator* _Al, sbyte** _Ptr, sbyte** _Right) {
       sbyte** __Ptr = _Ptr;
       bool flag1 = false;
       try
@@ -644,8 +644,8 @@ internal partial class Module1 {
           delete((void*) __Ptr, (void*) _Ptr);
       }
     }
-    internal static unsafe void TraitsDestroy(std.cd* _Al, sbyte** _Ptr) { }
-    internal static unsafe void AllocatorConstruct(std.cd* t, sbyte** _Ptr, sbyte** _Right) {
+    internal static unsafe void TraitsDestroy(std.allocator* _Al, sbyte** _Ptr) { }
+    internal static unsafe void AllocatorConstruct(std.allocator* t, sbyte** _Ptr, sbyte** _Right) {
       sbyte** __Ptr = _Ptr;
       bool flag1 = false;
       try
@@ -666,7 +666,7 @@ internal partial class Module1 {
           delete((void*) __Ptr, (void*) _Ptr);
       }
     }
-    internal static unsafe void AllocatorDestroy(std.cd* t, sbyte** _Ptr) { }
+    internal static unsafe void AllocatorDestroy(std.allocator* t, sbyte** _Ptr) { }
     internal static bool IsDllMainReasonKnown() { return (uint) __native_dllmain_reason != uint.MaxValue; }
     internal static bool IsProcessAttach() { return __native_dllmain_reason == 1U; }
     internal static bool IsProcessDetach() { return __native_dllmain_reason == 0U; }
@@ -676,14 +676,14 @@ internal partial class Module1 {
       return !(__native_dllmain_reason == 1U || __native_dllmain_reason == 0U);
     }
     internal static void ThrowNestedModuleLoadException(System.Exception innerException, System.Exception nestedException) {
-      throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+      throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
     }
-    internal static void ThrowModuleLoadException(string errorMessage) { throw new b.ModuleLoadException(errorMessage); }
+    internal static void ThrowModuleLoadException(string errorMessage) { throw new CrtImplementationDetails.ModuleLoadException(errorMessage); }
     internal static void ThrowModuleLoadException(string errorMessage, System.Exception innerException) {
-      throw new b.ModuleLoadException(errorMessage, innerException);
+      throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
     }
     internal static void RegisterModuleUninitializer(System.EventHandler handler) {
-      b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+      CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
     [System.Security.SecuritySafeCritical]
     internal static unsafe System.Guid ToGuid(_GUID* guid) {
@@ -696,25 +696,25 @@ internal partial class Module1 {
     }
     [System.Security.SecuritySafeCritical]
     internal static bool IsInitializationNeeded() {
-      return ok() && !jg || ol() && !ji && __native_startup_state == __enative_startup_state.__uninitialized;
+      return HasPerProcess() && !perProcessInitialized || HasNative() && !defaultDomainNativeInitialized && __native_startup_state == __enative_startup_state.__uninitialized;
     }
-    internal static bool IsVtableInitialized() { return jh; }
+    internal static bool IsVtableInitialized() { return vtablesInitialized; }
     internal static void ResetDomainInitialized() { domainInitialized = 0; }
     internal static void ResetDomainUnloadStarted() { domainUnloadStarted = 0; }
     internal static void ResetNativeInitialized() { nativeInitialized = false; }
-    internal static void ResetAppDomainState() { appDomainState = b.Progress.State.NotStarted; }
-    internal static void ResetProcessState() { processState = b.Progress.State.NotStarted; }
-    internal static void ResetVtableState() { vtableState = b.Progress.State.NotStarted; }
-    internal static void ResetNativeState() { nativeState = b.Progress.State.NotStarted; }
+    internal static void ResetAppDomainState() { appDomainState = CrtImplementationDetails.Progress.State.NotStarted; }
+    internal static void ResetProcessState() { processState = CrtImplementationDetails.Progress.State.NotStarted; }
+    internal static void ResetVtableState() { vtableState = CrtImplementationDetails.Progress.State.NotStarted; }
+    internal static void ResetNativeState() { nativeState = CrtImplementationDetails.Progress.State.NotStarted; }
     [System.Security.SecurityCritical]
-    internal static unsafe void InitializeDefaultAppDomain(b.LanguageSupport* t) {
-      SetMessage((fd*) t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-      op();
+    internal static unsafe void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* t) {
+      SetMessage((gcroot<string>*) t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+      InitializeDefaultDomain();
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void InitializeUninitializer(b.LanguageSupport* t) {
-      SetMessage((fd*) t, "The C++ module failed to load during registration for the unload events.\n");
+    internal static unsafe void InitializeUninitializer(CrtImplementationDetails.LanguageSupport* t) {
+      SetMessage((gcroot<string>*) t, "The C++ module failed to load during registration for the unload events.\n");
       RegisterModuleUninitializer(new System.EventHandler(DomainUnload));
     }
     [System.Security.SecurityCritical]
@@ -722,14 +722,14 @@ internal partial class Module1 {
     [System.Security.SecurityCritical]
     internal static unsafe int NativeExitCallback(void* cookie) {
       _exit_callback();
-      jg = false;
-      if (jr)
+      perProcessInitialized = false;
+      if (nativeInitializedFromCctor)
       {
         _cexit();
         __native_startup_state = __enative_startup_state.__uninitialized;
-        jr = false;
+        nativeInitializedFromCctor = false;
       }
-      ji = false;
+      defaultDomainNativeInitialized = false;
       return 0;
     }
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
@@ -738,22 +738,22 @@ internal partial class Module1 {
     internal static void DomainUnload(object source, System.EventArgs arguments) {
       if (domainInitialized != 0 && System.Threading.Interlocked.Exchange(ref domainUnloadStarted, 1) == 0)
       {
-        bool lastDomain = System.Threading.Interlocked.Decrement(ref jj) == 0;
+        bool lastDomain = System.Threading.Interlocked.Decrement(ref domainCount) == 0;
         RunAppExitCallbacks();
         if (lastDomain)
-          ph();
+          UninitializeDefaultDomain();
       }
     }
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void Cleanup(b.LanguageSupport* t, System.Exception innerException) {
+    internal static unsafe void Cleanup(CrtImplementationDetails.LanguageSupport* t, System.Exception innerException) {
       try
       {
-        bool lastDomain = System.Threading.Interlocked.Decrement(ref jj) == 0;
+        bool lastDomain = System.Threading.Interlocked.Decrement(ref domainCount) == 0;
         RunAppExitCallbacks();
         if (lastDomain)
-          ph();
+          UninitializeDefaultDomain();
       }
       catch (System.Exception ex)
       {
@@ -765,68 +765,68 @@ internal partial class Module1 {
       }
     }
     [System.Security.SecurityCritical]
-    internal static unsafe b.LanguageSupport* ConstructLanguageSupport(b.LanguageSupport* t) {
-      ConstructMessageRoot((fd*) t);
+    internal static unsafe CrtImplementationDetails.LanguageSupport* ConstructLanguageSupport(CrtImplementationDetails.LanguageSupport* t) {
+      ConstructMessageRoot((gcroot<string>*) t);
       return t;
     }
     [System.Security.SecurityCritical]
-    internal static unsafe void DestroyLanguageSupport(b.LanguageSupport* t) {
-      DestroyMessageRoot((fd*) t);
+    internal static unsafe void DestroyLanguageSupport(CrtImplementationDetails.LanguageSupport* t) {
+      DestroyMessageRoot((gcroot<string>*) t);
     }
     [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void Initialize(b.LanguageSupport* t) {
+    internal static unsafe void Initialize(CrtImplementationDetails.LanguageSupport* t) {
       bool flag = false;
       System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
       try
       {
-        SetMessage((fd*) t, "The C++ module failed to load.\n");
+        SetMessage((gcroot<string>*) t, "The C++ module failed to load.\n");
         System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
         try {
         }
         finally
         {
-          System.Threading.Interlocked.Increment(ref jj);
+          System.Threading.Interlocked.Increment(ref domainCount);
           flag = true;
         }
-        pe(t);
+        InitializeLanguageSupport(t);
       }
       catch (System.Exception ex)
       {
         if (flag)
           Cleanup(t, ex);
-        ThrowModuleLoadException(GetMessage((fd*) t), ex);
+        ThrowModuleLoadException(GetMessage((gcroot<string>*) t), ex);
       }
       catch
       {
         if (flag)
           Cleanup(t, (System.Exception) null);
-        ThrowModuleLoadException(GetMessage((fd*) t), (System.Exception) null);
+        ThrowModuleLoadException(GetMessage((gcroot<string>*) t), (System.Exception) null);
       }
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecuritySafeCritical]
-    internal static unsafe fd* ConstructMessageRoot(fd* t) {
+    internal static unsafe gcroot<string>* ConstructMessageRoot(gcroot<string>* t) {
       System.IntPtr handle = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object) null));
       *(int*) t = handle.ToInt32();
       return t;
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void DestroyMessageRoot(fd* t) {
+    internal static unsafe void DestroyMessageRoot(gcroot<string>* t) {
       System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(*(int*) t)).Free();
       *(int*) t = 0;
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe fd* SetMessage(fd* t, string _Value) {
+    internal static unsafe gcroot<string>* SetMessage(gcroot<string>* t, string _Value) {
       System.Runtime.InteropServices.GCHandle handle = System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(*(int*) t));
       handle.Target = (object) _Value;
       return t;
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe string GetMessage(fd* t) {
+    internal static unsafe string GetMessage(gcroot<string>* t) {
       return (string) System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(*(int*) t)).Target;
     }
     [System.Security.SecurityCritical]
@@ -843,12 +843,12 @@ internal partial class Module1 {
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void SetLockObject(object value) {
       lockHandle = null;
-      pu(value);
+      SetLockHandle(value);
     }
     [System.Security.SecuritySafeCritical]
     [System.Diagnostics.DebuggerStepThrough]
     internal static bool IsLockCreated() {
-      return pv() != null;
+      return GetLockObject() != null;
     }
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
@@ -866,17 +866,17 @@ internal partial class Module1 {
       --lockCount;
       if (lockCount != 0)
         return;
-      pw();
+      FreeLockHandle();
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
     internal static void EnterLock() {
-      System.Threading.Monitor.Enter(pv());
+      System.Threading.Monitor.Enter(GetLockObject());
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
     internal static void ExitLock() {
-      System.Threading.Monitor.Exit(pv());
+      System.Threading.Monitor.Exit(GetLockObject());
     }
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
@@ -974,9 +974,9 @@ internal partial class Module1 {
       if (InitializeLock() == flag)
       {
         System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
-        jw = (delegate*<void>*) EncodePointer(intPtr.ToPointer());
-        jx = jw;
-        jv = 32U;
+        __onexitbegin_m = (delegate*<void>*) EncodePointer(intPtr.ToPointer());
+        __onexitend_m = __onexitbegin_m;
+        __exit_list_size_m = 32U;
         num = 1;
       }
       return num;
@@ -996,7 +996,7 @@ internal partial class Module1 {
     }
     [System.Diagnostics.DebuggerStepThrough]
     internal static System.ModuleHandle GetThisModuleHandle() {
-      return typeof (b.ThisModule).Module.ModuleHandle;
+      return typeof (CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]

@@ -35,7 +35,7 @@ internal unsafe class PPSServer : IDisposable
     public PPSServer(ICallback callback, int port, string wkfFolder, string certFolder, string userName)
     {
         m_bridge = (BridgeT*)Module1.AllocateNative((uint)sizeof(BridgeT));
-        m_bridge->pObj = Module1.AssignCallbackRoot(Module1.ConstructCallbackRoot((u*)Module1.@new((uint)sizeof(u))), callback);
+        m_bridge->pObj = Module1.AssignCallbackRoot(Module1.ConstructCallbackRoot((gcroot<ICallback>*)Module1.@new((uint)sizeof(gcroot<ICallback>))), callback);
         m_bridge->FileReceiverFn = Marshal.GetFunctionPointerForDelegate(m_callbacks[0]);
         m_bridge->ShowWindowFn = Marshal.GetFunctionPointerForDelegate(m_callbacks[1]);
         m_bridge->SetConflictFn = Marshal.GetFunctionPointerForDelegate(m_callbacks[2]);

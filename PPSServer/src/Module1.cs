@@ -147,7 +147,7 @@ internal partial class Module1 {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static extern void terminate();
-    internal static double hypot(double __unnamed000, double __unnamed001) { return _hypot(__unnamed000, __unnamed001); }
+    internal static double hypot(double x, double y) { return _hypot(x, y); }
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe std.exception_ptr* CopyExceptionPtr(std.exception_ptr* t, std.exception_ptr* _Rhs) {
       __ExceptionPtrCopy(t, _Rhs);
@@ -157,7 +157,7 @@ internal partial class Module1 {
     internal static unsafe void delete(void* A_0, void* A_1) { }
     internal static unsafe uint StringLength(sbyte* _First) {
       sbyte* ptr;
-      if ((int) (sbyte) *_First == 0)
+      if (*_First == 0)
       {
         ptr = _First;
       }
@@ -166,10 +166,10 @@ internal partial class Module1 {
         sbyte* ptr1 = _First;
         do {
           ptr1 = ptr1 + 1;
-        } while ((int) *ptr1 != 0);
+        } while (*ptr1 != 0);
         ptr = ptr1;
       }
-      return (uint) (int) ((long) ptr - (long) _First);
+      return (uint) (ptr - _First);
     }
     internal static unsafe sbyte* MoveChars(sbyte* _First1, sbyte* _First2, uint _Count) {
       return _Count == 0U ? _First1 : (sbyte*) memmove((void*) _First1, (void*) _First2, _Count);
@@ -218,143 +218,122 @@ internal partial class Module1 {
     internal static unsafe void DestroySystemError(std.system_error* t) { DestroyException((std.exception*) t); }
     internal static unsafe void DestroyIosFailure(std.ios_base.failure* t) { DestroyException((std.exception*) t); }
     internal static unsafe void tie_FileReceiverFn(void* pObj, sbyte* imgFilePath, sbyte* wkf, sbyte* path, sbyte* filename, int result) {
-      sbyte* ptr1;
-      string string_obj1;
-      if ((long) filename != 0L)
+      string filenameString;
+      if (filename != null)
       {
-        sbyte* ptr2 = filename;
-        if ((int) *filename != 0)
+        sbyte* end = filename;
+        if (*filename != 0)
         {
           do {
-            ptr2 = (sbyte*) ((long) ptr2 + 1L);
-          } while ((int) *ptr2 != 0);
+            ++end;
+          } while (*end != 0);
         }
-        ptr1 = ptr2;
-        int length = (int) ptr1 - (int) filename;
-        string_obj1 = new string(filename, 0, length, (System.Text.Encoding) System.Text.Encoding.UTF8);
+        filenameString = new string(filename, 0, (int) (end - filename), System.Text.Encoding.UTF8);
       }
       else
-        string_obj1 = new string('\0', 0);
-      sbyte* ptr3;
-      string string_obj2;
-      if ((long) path != 0L)
+        filenameString = string.Empty;
+      string pathString;
+      if (path != null)
       {
-        sbyte* ptr4 = path;
-        if ((int) *path != 0)
+        sbyte* end = path;
+        if (*path != 0)
         {
           do {
-            ptr4 = (sbyte*) ((long) ptr4 + 1L);
-          } while ((int) *ptr4 != 0);
+            ++end;
+          } while (*end != 0);
         }
-        ptr3 = ptr4;
-        int length = (int) ptr3 - (int) path;
-        string_obj2 = new string(path, 0, length, (System.Text.Encoding) System.Text.Encoding.UTF8);
+        pathString = new string(path, 0, (int) (end - path), System.Text.Encoding.UTF8);
       }
       else
-        string_obj2 = new string('\0', 0);
-      sbyte* ptr5;
-      string string_obj3;
-      if ((long) wkf != 0L)
+        pathString = string.Empty;
+      string wkfString;
+      if (wkf != null)
       {
-        sbyte* ptr6 = wkf;
-        if ((int) *wkf != 0)
+        sbyte* end = wkf;
+        if (*wkf != 0)
         {
           do {
-            ptr6 = (sbyte*) ((long) ptr6 + 1L);
-          } while ((int) *ptr6 != 0);
+            ++end;
+          } while (*end != 0);
         }
-        ptr5 = ptr6;
-        int length = (int) ptr5 - (int) wkf;
-        string_obj3 = new string(wkf, 0, length, (System.Text.Encoding) System.Text.Encoding.UTF8);
+        wkfString = new string(wkf, 0, (int) (end - wkf), System.Text.Encoding.UTF8);
       }
       else
-        string_obj3 = new string('\0', 0);
-      sbyte* ptr7;
-      string string_obj4;
-      if ((long) imgFilePath != 0L)
+        wkfString = string.Empty;
+      string imgFilePathString;
+      if (imgFilePath != null)
       {
-        sbyte* ptr8 = imgFilePath;
-        if ((int) *imgFilePath != 0)
+        sbyte* end = imgFilePath;
+        if (*imgFilePath != 0)
         {
           do {
-            ptr8 = (sbyte*) ((long) ptr8 + 1L);
-          } while ((int) *ptr8 != 0);
+            ++end;
+          } while (*end != 0);
         }
-        ptr7 = ptr8;
-        int length = (int) ptr7 - (int) imgFilePath;
-        string_obj4 = new string(imgFilePath, 0, length, (System.Text.Encoding) System.Text.Encoding.UTF8);
+        imgFilePathString = new string(imgFilePath, 0, (int) (end - imgFilePath), System.Text.Encoding.UTF8);
       }
       else
-        string_obj4 = new string('\0', 0);
-      GetCallback((gcroot<ICallback>*) pObj).ReceieveFile(string_obj4, string_obj3, string_obj2, string_obj1, result);
+        imgFilePathString = string.Empty;
+      GetCallback((gcroot<ICallback>*) pObj).ReceieveFile(imgFilePathString, wkfString, pathString, filenameString, result);
     }
     internal static unsafe void tie_ShowWindowFn(void* pObj, sbyte* processIds) {
       GetCallback((gcroot<ICallback>*) pObj).ShowWindow(new string(processIds));
     }
     internal static unsafe void tie_SetConflictFn(void* pObj) { GetCallback((gcroot<ICallback>*) pObj).SetConflict(); }
     internal static unsafe int tie_AuthFn(void* pObj, sbyte* uname, sbyte* pwd, sbyte* domain) {
-      sbyte* ptr1;
-      string string_obj1;
-      if ((long) domain != 0L)
+      string domainString;
+      if (domain != null)
       {
-        sbyte* ptr2 = domain;
-        if ((int) *domain != 0)
+        sbyte* end = domain;
+        if (*domain != 0)
         {
           do {
-            ptr2 = (sbyte*) ((long) ptr2 + 1L);
-          } while ((int) *ptr2 != 0);
+            ++end;
+          } while (*end != 0);
         }
-        ptr1 = ptr2;
-        int length = (int) ptr1 - (int) domain;
-        string_obj1 = new string(domain, 0, length, (System.Text.Encoding) System.Text.Encoding.UTF8);
+        domainString = new string(domain, 0, (int) (end - domain), System.Text.Encoding.UTF8);
       }
       else
-        string_obj1 = new string('\0', 0);
-      sbyte* ptr3;
-      string string_obj2;
-      if ((long) pwd != 0L)
+        domainString = string.Empty;
+      string pwdString;
+      if (pwd != null)
       {
-        sbyte* ptr4 = pwd;
-        if ((int) *pwd != 0)
+        sbyte* end = pwd;
+        if (*pwd != 0)
         {
           do {
-            ptr4 = (sbyte*) ((long) ptr4 + 1L);
-          } while ((int) *ptr4 != 0);
+            ++end;
+          } while (*end != 0);
         }
-        ptr3 = ptr4;
-        int length = (int) ptr3 - (int) pwd;
-        string_obj2 = new string(pwd, 0, length, (System.Text.Encoding) System.Text.Encoding.UTF8);
+        pwdString = new string(pwd, 0, (int) (end - pwd), System.Text.Encoding.UTF8);
       }
       else
-        string_obj2 = new string('\0', 0);
-      sbyte* ptr5;
-      string string_obj3;
-      if ((long) uname != 0L)
+        pwdString = string.Empty;
+      string unameString;
+      if (uname != null)
       {
-        sbyte* ptr6 = uname;
-        if ((int) *uname != 0)
+        sbyte* end = uname;
+        if (*uname != 0)
         {
           do {
-            ptr6 = (sbyte*) ((long) ptr6 + 1L);
-          } while ((int) *ptr6 != 0);
+            ++end;
+          } while (*end != 0);
         }
-        ptr5 = ptr6;
-        int length = (int) ptr5 - (int) uname;
-        string_obj3 = new string(uname, 0, length, (System.Text.Encoding) System.Text.Encoding.UTF8);
+        unameString = new string(uname, 0, (int) (end - uname), System.Text.Encoding.UTF8);
       }
       else
-        string_obj3 = new string('\0', 0);
-      return GetCallback((gcroot<ICallback>*) pObj).Authenticate(string_obj3, string_obj2, string_obj1);
+        unameString = string.Empty;
+      return GetCallback((gcroot<ICallback>*) pObj).Authenticate(unameString, pwdString, domainString);
     }
-    internal static unsafe sbyte* String2CStr(string string_obj) {
-      System.IntPtr hglobal = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(string_obj);
+    internal static unsafe sbyte* String2CStr(string str) {
+      System.IntPtr hglobal = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(str);
       sbyte* char_buffer = (sbyte*) hglobal.ToPointer();
       sbyte* ptr1 = char_buffer;
-      if ((int) *char_buffer != 0)
+      if (*char_buffer != 0)
       {
         do {
           ptr1 = ptr1 + 1;
-        } while ((int) *ptr1 != 0);
+        } while (*ptr1 != 0);
       }
       sbyte* ptr2 = (sbyte*) AllocateNative((uint) ((long) ptr1 - (long) char_buffer + 1L));
       sbyte* ptr3 = char_buffer;
@@ -364,19 +343,19 @@ internal partial class Module1 {
         value = *ptr3;
         *(sbyte*) (index + (long) ptr3) = value;
         ++ptr3;
-      } while ((int) value != 0);
+      } while (value != 0);
       System.Runtime.InteropServices.Marshal.FreeHGlobal(hglobal);
       return ptr2;
     }
-    internal static unsafe char* String2WStr(string string_obj) {
-      System.IntPtr hglobal = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(string_obj);
+    internal static unsafe char* String2WStr(string str) {
+      System.IntPtr hglobal = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(str);
       char* char_buffer = (char*) hglobal.ToPointer();
       char* chPtr1 = char_buffer;
-      if ((int) *(short*) char_buffer != 0)
+      if (*(short*) char_buffer != 0)
       {
         do {
           chPtr1 = chPtr1 + 1;
-        } while ((int) *(short*) chPtr1 != 0);
+        } while (*(short*) chPtr1 != 0);
       }
       uint num = (uint) (int) (((long) chPtr1 - (long) char_buffer >> 1) + 1L);
       uint Count = num <= (uint) int.MaxValue ? num << 1 : uint.MaxValue;
@@ -388,23 +367,22 @@ internal partial class Module1 {
         value = *(short*) chPtr3;
         *(short*) (index + (long) chPtr3) = value;
         ++chPtr3;
-      } while ((int) value != 0);
+      } while (value != 0);
       System.Runtime.InteropServices.Marshal.FreeHGlobal(hglobal);
       return chPtr2;
     }
     internal static unsafe void tie_EnumPrintersFn(void* pObj, sbyte** ppList) {
-      string string_obj = GetCallback((gcroot<ICallback>*) pObj).EnumPrinters();
-      *ppList = String2CStr(string_obj);
+      *ppList = String2CStr(GetCallback((gcroot<ICallback>*) pObj).EnumPrinters());
     }
-    internal static unsafe void tie_FreeMem(sbyte* data_ptr) { FreeNative((void*) data_ptr); }
+    internal static unsafe void tie_FreeMem(sbyte* data_ptr) { FreeNative(data_ptr); }
     internal static unsafe void* DeleteCallbackRoot(gcroot<ICallback>* t, uint _Flags) {
       DestroyCallbackRoot(t);
-      if (((int) _Flags & 1) != 0)
+      if ((_Flags & 1) != 0)
         delete((void*) t);
       return (void*) t;
     }
     internal static int main(string[] args) {
-      PPSServer ppsServer = new PPSServer((ICallback) new CallbackClass(), 9443, "C:\\Temp\\Wkf", "C:\\Code\\PinpointScan\\svr\\HttpServer\\certs", "John Doe");
+      PPSServer ppsServer = new PPSServer(new CallbackClass(), 9443, "C:\\Temp\\Wkf", "C:\\Code\\PinpointScan\\svr\\HttpServer\\certs", "John Doe");
       ppsServer.ServerStart();
       System.Console.Out.WriteLine("Press Enter to exit");
       System.Console.In.ReadLine();
@@ -433,8 +411,8 @@ internal partial class Module1 {
         sbyte* ptr2 = _Ptr;
         do {
           ++ptr2;
-        } while ((int) *ptr2 != 0);
-        _Count = (uint) (int) ((long) ptr2 - (long) ptr1);
+        } while (*ptr2 != 0);
+        _Count = (uint) (ptr2 - ptr1);
       }
       AssignString(t, _Ptr, _Count);
       return t;
@@ -445,7 +423,7 @@ internal partial class Module1 {
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecuritySafeCritical]
     internal static unsafe gcroot<ICallback>* ConstructCallbackRoot(gcroot<ICallback>* t) {
-      System.IntPtr handle = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object) null));
+      System.IntPtr handle = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(null));
       *(int*) t = handle.ToInt32();
       return t;
     }
@@ -459,7 +437,7 @@ internal partial class Module1 {
     [System.Security.SecurityCritical]
     internal static unsafe gcroot<ICallback>* AssignCallbackRoot(gcroot<ICallback>* t, ICallback _Value) {
       System.Runtime.InteropServices.GCHandle handle = System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(*(int*) t));
-      handle.Target = (object) _Value;
+      handle.Target = _Value;
       return t;
     }
     [System.Security.SecuritySafeCritical]
@@ -478,8 +456,8 @@ internal partial class Module1 {
         sbyte* ptr2 = _Ptr;
         do {
           ++ptr2;
-        } while ((int) *ptr2 != 0);
-        _Count = (uint) (int) ((long) ptr2 - (long) ptr1);
+        } while (*ptr2 != 0);
+        _Count = (uint) (ptr2 - ptr1);
       }
       return AssignString(t, _Ptr, _Count);
     }
@@ -493,7 +471,7 @@ internal partial class Module1 {
     internal static unsafe std._Wrap_alloc* GetStringValAllocator(std._String_alloc* t, std._Wrap_alloc* _Right) { return _Right; }
     internal static unsafe std._Wrap_alloc* GetCharAllocator(std._Wrap_alloc* t, std._Wrap_alloc* _Right) { return _Right; }
     internal static unsafe bool IsInside(std.basic_string* t, sbyte* _Ptr) {
-      if ((long) _Ptr != 0L)
+      if (_Ptr != null)
       {
         uint num1 = (uint) *(int*) ((long) t + 20L);
         sbyte* ptr1;
@@ -503,8 +481,7 @@ internal partial class Module1 {
         }
         else
         {
-          std.basic_string* objPtr = t;
-          ptr1 = (sbyte*) objPtr;
+          ptr1 = (sbyte*) t;
         }
         if ((nuint) _Ptr >= (nuint) ptr1)
         {
@@ -516,8 +493,7 @@ internal partial class Module1 {
           }
           else
           {
-            std.basic_string* objPtr = t;
-            ptr2 = (sbyte*) objPtr;
+            ptr2 = (sbyte*) t;
           }
           nuint num3 = (nuint) (num2 + (long) ptr2);
           if (num3 > (nuint) _Ptr)
@@ -667,11 +643,11 @@ internal partial class Module1 {
       }
     }
     internal static unsafe void AllocatorDestroy(std.allocator* t, sbyte** _Ptr) { }
-    internal static bool IsDllMainReasonKnown() { return (uint) __native_dllmain_reason != uint.MaxValue; }
+    internal static bool IsDllMainReasonKnown() { return __native_dllmain_reason != uint.MaxValue; }
     internal static bool IsProcessAttach() { return __native_dllmain_reason == 1U; }
     internal static bool IsProcessDetach() { return __native_dllmain_reason == 0U; }
     internal static bool IsSafeToRunManagedCode() {
-      if ((uint) __native_dllmain_reason == uint.MaxValue)
+      if (__native_dllmain_reason == uint.MaxValue)
         return true;
       return !(__native_dllmain_reason == 1U || __native_dllmain_reason == 0U);
     }
@@ -691,7 +667,7 @@ internal partial class Module1 {
     }
     [System.Security.SecuritySafeCritical]
     internal static unsafe int DefaultDomainCallback(void* cookie) {
-      System.GC.KeepAlive((object) int.MaxValue);
+      System.GC.KeepAlive(int.MaxValue);
       return 0;
     }
     [System.Security.SecuritySafeCritical]
@@ -761,7 +737,7 @@ internal partial class Module1 {
       }
       catch
       {
-        ThrowNestedModuleLoadException(innerException, (System.Exception) null);
+        ThrowNestedModuleLoadException(innerException, null);
       }
     }
     [System.Security.SecurityCritical]
@@ -801,14 +777,14 @@ internal partial class Module1 {
       catch
       {
         if (flag)
-          Cleanup(t, (System.Exception) null);
-        ThrowModuleLoadException(GetMessage((gcroot<string>*) t), (System.Exception) null);
+          Cleanup(t, null);
+        ThrowModuleLoadException(GetMessage((gcroot<string>*) t), null);
       }
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecuritySafeCritical]
     internal static unsafe gcroot<string>* ConstructMessageRoot(gcroot<string>* t) {
-      System.IntPtr handle = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc((object) null));
+      System.IntPtr handle = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(null));
       *(int*) t = handle.ToInt32();
       return t;
     }
@@ -822,7 +798,7 @@ internal partial class Module1 {
     [System.Security.SecurityCritical]
     internal static unsafe gcroot<string>* SetMessage(gcroot<string>* t, string _Value) {
       System.Runtime.InteropServices.GCHandle handle = System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(*(int*) t));
-      handle.Target = (object) _Value;
+      handle.Target = _Value;
       return t;
     }
     [System.Security.SecuritySafeCritical]
@@ -835,9 +811,9 @@ internal partial class Module1 {
       if (lockHandle != null)
       {
         System.IntPtr intPtr = new System.IntPtr(lockHandle);
-        return (System.ValueType) System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
+        return System.Runtime.InteropServices.GCHandle.FromIntPtr(intPtr);
       }
-      return (System.ValueType) null;
+      return null;
     }
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
@@ -913,11 +889,10 @@ internal partial class Module1 {
     }
     [System.Security.SecurityCritical]
     internal static unsafe int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, delegate*<void>** __ponexitend_e, delegate*<void>** __ponexitbegin_e) {
-      bool flag1 = true;
       if (func == null)
         return -1;
-      delegate*<void> _0 = null;
-      if (TryEnterLock() == flag1)
+      delegate*<void> registered = null;
+      if (TryEnterLock())
       {
         try
         {
@@ -949,7 +924,7 @@ internal partial class Module1 {
             }
             *functionPtr2 = func;
             ++functionPtr2;
-            _0 = func;
+            registered = func;
             *__ponexitbegin_e = (delegate*<void>*) EncodePointer((void*) functionPtr1);
             *__ponexitend_e = (delegate*<void>*) EncodePointer((void*) functionPtr2);
           }
@@ -961,7 +936,7 @@ internal partial class Module1 {
         {
           TryExitLock();
         }
-        if (_0 != null)
+        if (registered != null)
           return 0;
       }
       return -1;
@@ -969,9 +944,8 @@ internal partial class Module1 {
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe int _initatexit_m() {
-      bool flag = true;
       int num = 0;
-      if (InitializeLock() == flag)
+      if (InitializeLock())
       {
         System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
         __onexitbegin_m = (delegate*<void>*) EncodePointer(intPtr.ToPointer());
@@ -984,8 +958,7 @@ internal partial class Module1 {
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe int _initatexit_app_domain() {
-      bool flag = true;
-      if (InitializeLock() == flag)
+      if (InitializeLock())
       {
         System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
         __onexitbegin_app_domain = (delegate*<void>*) EncodePointer(intPtr.ToPointer());

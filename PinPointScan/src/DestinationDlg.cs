@@ -89,7 +89,7 @@ namespace PinPointScan
             {
                 // Selecting index 0 raises DD_Type_SelectedIndexChanged, which shows the folder
                 // group and hides the other two.
-                DD_Type.SelectedIndex = 0;
+                DD_Type.SelectedIndex = (int) DestinationType.Folder;
                 TB_FolderPath.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 RB_BrowseFolder.Checked = false;
                 DD_FileName.SelectedIndex = 0;
@@ -104,16 +104,16 @@ namespace PinPointScan
                 Workflow wkf = Workflow.loadWorkflow(m_name);
                 if (wkf.getType().Equals(Workflow.TYPE_FOLDER))
                 {
-                    DD_Type.SelectedIndex = 0;
+                    DD_Type.SelectedIndex = (int) DestinationType.Folder;
                     TB_FolderPath.Text = wkf.getDestPath();
                 }
                 else if (wkf.getType().Equals(Workflow.TYPE_EMAIL))
                 {
-                    DD_Type.SelectedIndex = 1;
+                    DD_Type.SelectedIndex = (int) DestinationType.Email;
                 }
                 else if (wkf.getType().Equals(Workflow.TYPE_APP))
                 {
-                    DD_Type.SelectedIndex = 2;
+                    DD_Type.SelectedIndex = (int) DestinationType.Application;
                     TB_AppType.Text = wkf.getAppPath();
                 }
 
@@ -135,9 +135,9 @@ namespace PinPointScan
         {
             // The three group boxes share one location, so exactly one is visible for indexes 0 to
             // 2, and none for index -1.
-            GB_Folder.Visible = (DD_Type.SelectedIndex == 0);
-            GB_Email.Visible = (DD_Type.SelectedIndex == 1);
-            GB_App.Visible = (DD_Type.SelectedIndex == 2);
+            GB_Folder.Visible = (DD_Type.SelectedIndex == (int) DestinationType.Folder);
+            GB_Email.Visible = (DD_Type.SelectedIndex == (int) DestinationType.Email);
+            GB_App.Visible = (DD_Type.SelectedIndex == (int) DestinationType.Application);
         }
 
         /// <summary>
@@ -205,7 +205,7 @@ namespace PinPointScan
             wkf.setPromptFileName(DD_FileName.SelectedIndex == 1);
             wkf.setColor(DD_FileType.SelectedIndex == 0);
 
-            if (DD_Type.SelectedIndex == 0) // Folder type
+            if (DD_Type.SelectedIndex == (int) DestinationType.Folder)
             {
                 if (TB_FolderPath.Text.Length == 0)
                 {
@@ -251,14 +251,14 @@ namespace PinPointScan
                     wkf.setDesktop(false);
                 }
             }
-            else if (DD_Type.SelectedIndex == 1) // email type
+            else if (DD_Type.SelectedIndex == (int) DestinationType.Email)
             {
                 wkf.setType(Workflow.TYPE_EMAIL);
                 // Email needs no extra fields, so only the flags are cleared.
                 wkf.setDesktop(false);
                 wkf.setPaperport(false);
             }
-            else if (DD_Type.SelectedIndex == 2) // application type
+            else if (DD_Type.SelectedIndex == (int) DestinationType.Application)
             {
                 // TB_AppType is read-only, so this path can only come from BTN_BrowseApp_Click or
                 // from a loaded workflow.
